@@ -940,9 +940,12 @@ namespace belsavia
 			{
 				if(current_song_index >= 0 && lbSongs.Items[current_song_index].ToString().IndexOf("BAD MEDIA FORMAT ->") < 0)
 					lbSongs.Items[current_song_index] = "BAD MEDIA FORMAT ->" + lbSongs.Items[current_song_index].ToString();
-				// If every song in the list fails this way, each failure calls btnNext_Click,
-				// which calls startMedia again, so the calls nest without end.
-				btnNext_Click(null, null);
+				// Moving on stops once every song in the list has failed this way.
+				bool untried = false;
+				foreach(object song in lbSongs.Items)
+					untried |= song.ToString().IndexOf("BAD MEDIA FORMAT ->") < 0;
+				if(untried)
+					btnNext_Click(null, null);
 			}
 			else
 			{
@@ -1059,11 +1062,10 @@ namespace belsavia
 		{
 			if(lbSongs.Items.Count <= 0)return;
 			if(media.Pause)media.Pause = false;
-			// A selected entry wins over current_song_index; the selection-free path assumes
-			// current_song_index is not negative.
+			// A selected entry wins over current_song_index; with neither, nothing plays.
 			if(lbSongs.SelectedIndex >= 0)
 				lbSongs_DoubleClick(null, null);
-			else if(current_song_index < my_songs.Count)
+			else if(current_song_index >= 0 && current_song_index < my_songs.Count)
 				startMedia(my_songs[current_song_index].ToString());
 		}
 
@@ -1365,10 +1367,9 @@ namespace belsavia
 						for(int i = 0; i < songCount; i++)
 							readSongs[i] = ini.IniReadValue("SongPlaylist", "song" + i);
 						FillSongs(readSongs, false);
-						// The saved index is checked against the saved count, not against the
-						// number of files that still exist, so it can point past the end of
-						// my_songs when files have gone missing.
-						if(songIndex >= 0 && songIndex < songCount)
+						// The saved index is checked against the songs that still exist, since
+						// files may have gone missing since the save.
+						if(songIndex >= 0 && songIndex < my_songs.Count)
 						{
 							current_song_index = songIndex;
 							lbSongs.SelectedIndex = songIndex;
@@ -1472,12 +1473,13 @@ namespace belsavia
 				{
 					int del_index = lbSongs.SelectedIndex;
 					// Deleting the playing song moves playback on first; after the removal,
-					// current_song_index is not shifted, so it can then point one place past the
-					// song now playing.
+					// current_song_index is shifted back when the song it points to moved up.
 					if(del_index == current_song_index)
 						btnNext_Click(null, null);
 					my_songs.RemoveAt(del_index);
 					lbSongs.Items.RemoveAt(del_index);
+					if(del_index < current_song_index)
+						current_song_index--;
 				}
 			}
 			else if(e.KeyCode.Equals(Keys.Up))
@@ -1817,6 +1819,8 @@ namespace belsavia
 					btnNext_Click(null, null);
 				my_songs.RemoveAt(del_index);
 				lbSongs.Items.RemoveAt(del_index);
+				if(del_index < current_song_index)
+					current_song_index--;
 			}
 		}
 

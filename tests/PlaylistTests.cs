@@ -115,5 +115,81 @@ namespace belsavia.Tests
 				Assert.Equal(-1, p.Current);
 			}
 		}
+
+		[Fact]
+		public void RemovingASongKeepsTheIndexOnThePlayingSong()
+		{
+			using(Player p = new Player())
+			{
+				p.Add(Player.One, Player.Two, Player.One);
+				p.Songs.SelectedIndex = 1;
+				p.Click("btnPlay_Click");
+				p.Songs.SelectedIndex = 0;
+				p.Click("btndel_Click");
+				Assert.Equal("two.wma", p.Songs.Items[p.Current]);
+				// removing the playing song plays the next one
+				p.Songs.SelectedIndex = p.Current;
+				p.Call("lbSongs_KeyUp", null, new KeyEventArgs(Keys.Delete));
+				Assert.Equal(new object[] { "one.mp3" }, p.Names);
+				Assert.Equal(0, p.Current);
+				Assert.Equal("one.mp3", p.Get<Label>("lblNowPlaying").Text);
+			}
+		}
+
+		[Fact]
+		public void PlayWithNoCurrentSongDoesNothing()
+		{
+			try
+			{
+				File.WriteAllText(Player.Ini, "[AppSettings]\nrememberSongs=Y\n[SongSettings]\nsongIndex=-1\nsongCount=1\n[SongPlaylist]\nsong0=" + Player.One + "\n");
+				using(Player p = new Player())
+				{
+					p.Click("btnPlay_Click");
+					Assert.Equal(-1, p.Current);
+					Assert.Equal("-- Idle --", p.Get<Label>("lblNowPlaying").Text);
+				}
+			}
+			finally
+			{
+				File.Delete(Player.Ini);
+			}
+		}
+
+		[Fact]
+		public void ASavedIndexPastTheSongsStillThereIsDropped()
+		{
+			try
+			{
+				File.WriteAllText(Player.Ini, "[AppSettings]\nrememberSongs=Y\n[SongSettings]\nsongIndex=1\nsongCount=2\n[SongPlaylist]\nsong0=" + Player.One + "\nsong1=" + Player.One + ".gone\n");
+				using(Player p = new Player())
+				{
+					Assert.Equal(-1, p.Current);
+					p.Click("btnNext_Click");
+					Assert.Equal(0, p.Current);
+				}
+			}
+			finally
+			{
+				File.Delete(Player.Ini);
+			}
+		}
+
+		[Fact]
+		public void BadSongsAreTriedOnceAPassAndOnlyGoodOnesPlay()
+		{
+			using(Player p = new Player())
+			{
+				p.Add(Player.Bad);
+				Assert.Equal(new object[] { "BAD MEDIA FORMAT ->bad.mp3" }, p.Names);
+				p.Add(Player.One, Player.Bad);
+				p.Get<CheckBox>("chkRepeatAll").Checked = true;
+				for(int pass = 0; pass < 2; pass++)
+				{
+					p.Finish();
+					Assert.Equal(0, p.Current);
+					Assert.Equal("BAD MEDIA FORMAT ->bad.mp3", p.Songs.Items[1]);
+				}
+			}
+		}
 	}
 }
