@@ -107,7 +107,7 @@ namespace belsavia.Tests
 		public void Finish()
 		{
 			Click("btnSkipForward_Click");
-			Wait(1400);
+			Wait(2200);
 		}
 
 		/// <summary>
