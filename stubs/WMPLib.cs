@@ -11,23 +11,17 @@ namespace WMPLib
 	/// </summary>
 	public class WindowsMediaPlayer
 	{
-		private string url = "";
 		public IWMPControls controls = new IWMPControls();
 		public IWMPSettings settings = new IWMPSettings();
 
 		/// <summary>
-		/// The file loaded; setting it loads the file, stopped at its start.
+		/// Loads the file, stopped at its start.
 		/// </summary>
 		public string URL
 		{
-			get
-			{
-				return url;
-			}
 			set
 			{
 				close();
-				url = value;
 				try
 				{
 					TagLib.File file = TagLib.File.Create(value);
@@ -59,7 +53,6 @@ namespace WMPLib
 		{
 			controls.stop();
 			controls.media = null;
-			url = "";
 		}
 	}
 
