@@ -1130,8 +1130,12 @@ namespace belsavia
 					}
 				}
 				else
-					if(!FillSongs(System.IO.Directory.GetFiles(my_path, "*.mp3"), true) && !FillSongs(System.IO.Directory.GetFiles(my_path, "*.wma"), true))
+				{
+					// the folder's mp3s, or its wmas when it has none
+					string[] songs = System.IO.Directory.GetFiles(my_path, "*.mp3");
+					if(!FillSongs(songs.Length > 0 ? songs : System.IO.Directory.GetFiles(my_path, "*.wma"), true))
 						MessageBox.Show("No mp3s or wmas in that directory.");
+				}
 			}
 		}
 

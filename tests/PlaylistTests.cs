@@ -53,6 +53,8 @@ namespace belsavia.Tests
 				p.Get<CheckBox>("chkClearFirst").Checked = false;
 				AddFolder(p, both);
 				Assert.Equal(new object[] { "two.wma", "one.mp3" }, p.Names);
+				AddFolder(p, wmas);
+				Assert.Equal(new object[] { "two.wma", "one.mp3", "two.wma" }, p.Names);
 				p.Get<CheckBox>("chkClearFirst").Checked = true;
 				Assert.Equal("No mp3s or wmas in that directory.", AddFolder(p, empty));
 				Assert.Empty(p.Songs.Items);
