@@ -1106,7 +1106,16 @@ namespace belsavia
 						// now recurse to all dirs
 						for(int i = 0; directories.Count > 0 && i < directories.Count; i++)
 						{
-							arrayDirs = System.IO.Directory.GetDirectories(directories[i].ToString());
+							try
+							{
+								arrayDirs = System.IO.Directory.GetDirectories(directories[i].ToString());
+							}
+							catch(System.UnauthorizedAccessException)
+							{
+								// a folder that can't be read is left out, with its songs
+								directories.RemoveAt(i--);
+								continue;
+							}
 							if(arrayDirs.Length > 0)
 								AddArrayToArrayList(arrayDirs, directories);
 						}
@@ -1371,8 +1380,10 @@ namespace belsavia
 						for(int i = 0; i < songCount; i++)
 							readSongs[i] = ini.IniReadValue("SongPlaylist", "song" + i);
 						FillSongs(readSongs, false);
-						// The saved index is checked against the songs that still exist, since
+						// The saved song is looked up among the songs that still exist, since
 						// files may have gone missing since the save.
+						if(songIndex >= 0 && songIndex < songCount)
+							songIndex = my_songs.IndexOf(readSongs[songIndex]);
 						if(songIndex >= 0 && songIndex < my_songs.Count)
 						{
 							current_song_index = songIndex;
@@ -1431,8 +1442,9 @@ namespace belsavia
 					}
 				}
 			}
-			catch
+			catch(Exception ex)
 			{
+				MessageBox.Show("Settings could not be saved: " + ex.Message);
 			}
 		}
 		

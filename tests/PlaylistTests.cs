@@ -158,7 +158,7 @@ namespace belsavia.Tests
 		}
 
 		[Fact]
-		public void ASavedIndexPastTheSongsStillThereIsDropped()
+		public void ASavedIndexFollowsItsSongAmongTheFilesStillThere()
 		{
 			try
 			{
@@ -168,6 +168,13 @@ namespace belsavia.Tests
 					Assert.Equal(-1, p.Current);
 					p.Click("btnNext_Click");
 					Assert.Equal(0, p.Current);
+				}
+				// a song gone from before the saved one moves it up
+				File.WriteAllText(Player.Ini, "[AppSettings]\nrememberSongs=Y\n[SongSettings]\nsongIndex=1\nsongCount=3\n[SongPlaylist]\nsong0=" + Player.One + ".gone\nsong1=" + Player.Two + "\nsong2=" + Player.One + "\n");
+				using(Player p = new Player())
+				{
+					Assert.Equal(0, p.Current);
+					Assert.Equal("two.wma", p.Songs.SelectedItem);
 				}
 			}
 			finally
