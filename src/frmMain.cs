@@ -1179,11 +1179,12 @@ namespace belsavia
 		private bool FillSongs(string[] input_songs, bool play_now)
 		{
 			// Clearing happens before any file is checked, so a call whose files all turn out
-			// missing still leaves an empty playlist.
+			// missing still leaves an empty playlist, with no current song.
 			if(chkClearFirst.Checked)
 			{
 				my_songs.Clear();
 				lbSongs.Items.Clear();
+				current_song_index = -1;
 			}
 			for(int i = 0; i < input_songs.Length; i++)
 			{

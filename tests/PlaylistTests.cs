@@ -58,6 +58,10 @@ namespace belsavia.Tests
 				p.Get<CheckBox>("chkClearFirst").Checked = true;
 				Assert.Equal("No mp3s or wmas in that directory.", AddFolder(p, empty));
 				Assert.Empty(p.Songs.Items);
+				// the emptied list has no current song, so the next songs added play
+				p.Get<CheckBox>("chkClearFirst").Checked = false;
+				AddFolder(p, both);
+				Assert.Equal("one.mp3", p.Get<Label>("lblNowPlaying").Text);
 			}
 		}
 
