@@ -89,6 +89,8 @@ namespace belsavia.Tests
 		{
 			using(Player p = new Player())
 			{
+				// else Mono's dialog opens at the folder it last used, or the Desktop, and stops to say when that is gone
+				p.Get<OpenFileDialog>("dlgSelectMultiple").InitialDirectory = Player.MediaDir;
 				Player.Answer(() => p.Click("btnSelectIndividual_Click"), dialog =>
 				{
 					foreach(Control control in dialog.Controls)
